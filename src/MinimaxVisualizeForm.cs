@@ -186,7 +186,7 @@ namespace Lov_na_kraliky
             canvasPictureBox.Invalidate();
         }
 
-        protected void DrawChessboard(Graphics g, Rectangle rect)
+        internal static void DrawChessboard(Graphics g, Rectangle rect)
         {
             // The board is a 4 by 4 grid, and pieces sit on its 5 by 5 line crossings.
             float horizontalSpacing = rect.Width / 4f;
