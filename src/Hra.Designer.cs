@@ -34,6 +34,11 @@ namespace Lov_na_kraliky
             Nova_hra = new System.Windows.Forms.ToolStripMenuItem();
             Nastaveni = new System.Windows.Forms.ToolStripMenuItem();
             Konec = new System.Windows.Forms.ToolStripMenuItem();
+            Tahy_menu = new System.Windows.Forms.ToolStripMenuItem();
+            Zpet = new System.Windows.Forms.ToolStripMenuItem();
+            Vpred = new System.Windows.Forms.ToolStripMenuItem();
+            Pauza = new System.Windows.Forms.ToolStripMenuItem();
+            Napoveda = new System.Windows.Forms.ToolStripMenuItem();
             Plocha = new System.Windows.Forms.PictureBox();
             Stavovy_radek = new System.Windows.Forms.StatusStrip();
             Stav = new System.Windows.Forms.ToolStripStatusLabel();
@@ -45,7 +50,7 @@ namespace Lov_na_kraliky
             // 
             // Menu_hry
             // 
-            Menu_hry.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { Hra_menu });
+            Menu_hry.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { Hra_menu, Tahy_menu });
             Menu_hry.Location = new System.Drawing.Point(0, 0);
             Menu_hry.Name = "Menu_hry";
             Menu_hry.Size = new System.Drawing.Size(440, 24);
@@ -74,6 +79,38 @@ namespace Lov_na_kraliky
             Konec.Name = "Konec";
             Konec.Text = "Konec";
             Konec.Click += Konec_Click;
+            // 
+            // Tahy_menu
+            // 
+            Tahy_menu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { Zpet, Vpred, Pauza, Napoveda });
+            Tahy_menu.Name = "Tahy_menu";
+            Tahy_menu.Text = "Tahy";
+            // 
+            // Zpet
+            // 
+            Zpet.Enabled = false;
+            Zpet.Name = "Zpet";
+            Zpet.Text = "Zpět";
+            Zpet.Click += Zpet_Click;
+            // 
+            // Vpred
+            // 
+            Vpred.Enabled = false;
+            Vpred.Name = "Vpred";
+            Vpred.Text = "Vpřed";
+            Vpred.Click += Vpred_Click;
+            // 
+            // Pauza
+            // 
+            Pauza.Name = "Pauza";
+            Pauza.Text = "Pauza";
+            Pauza.Click += Pauza_Click;
+            // 
+            // Napoveda
+            // 
+            Napoveda.Name = "Napoveda";
+            Napoveda.Text = "Nápověda";
+            Napoveda.Click += Napoveda_Click;
             // 
             // Plocha
             // 
@@ -133,6 +170,11 @@ namespace Lov_na_kraliky
         internal System.Windows.Forms.ToolStripMenuItem Nova_hra;
         internal System.Windows.Forms.ToolStripMenuItem Nastaveni;
         private System.Windows.Forms.ToolStripMenuItem Konec;
+        private System.Windows.Forms.ToolStripMenuItem Tahy_menu;
+        internal System.Windows.Forms.ToolStripMenuItem Zpet;
+        internal System.Windows.Forms.ToolStripMenuItem Vpred;
+        internal System.Windows.Forms.ToolStripMenuItem Pauza;
+        internal System.Windows.Forms.ToolStripMenuItem Napoveda;
         private System.Windows.Forms.PictureBox Plocha;
         private System.Windows.Forms.StatusStrip Stavovy_radek;
         internal System.Windows.Forms.ToolStripStatusLabel Stav;

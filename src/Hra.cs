@@ -29,9 +29,12 @@ namespace Lov_na_kraliky
             InitializeComponent();
             pravidla = new Pravidla(hraci.Hrac1);
             pravidla.Vyzva_k_tahu_udalost += Vyzva_k_tahu;
-            pravidla.Dokonceni_tahu_udalost += Zmena_zobrazeni;
+            pravidla.Dokonceni_tahu_udalost += Dokonceni_tahu;
             pravidla.Zmena_stavu_udalost += Zmena_zobrazeni;
+            pravidla.Pozastaveni_udalost += Zmena_zobrazeni;
             pravidla.Zmena_konce_hry_udalost += Konec_hry;
+            historie.Zmena_tahu_zpet_udalost += Zmena_historie;
+            historie.Zmena_tahu_vpred_udalost += Zmena_historie;
             pravidla.Start();
             Zmena_zobrazeni(this, EventArgs.Empty);
         }
@@ -47,6 +50,29 @@ namespace Lov_na_kraliky
             pravidla.Clovek = !pravidla.Hrac_na_tahu.PC_hrac;
             if (!pravidla.Clovek)
                 Casovac_PC.Start();
+            Napovez();
+        }
+
+        /// <summary>
+        /// Je-li zapnuta nápověda a na tahu člověk, spočítá mu doporučený tah
+        /// </summary>
+        void Napovez()
+        {
+            pravidla.Napovezeny_tah = pravidla.Napoveda && pravidla.Clovek && !pravidla.Pozastaveni && !pravidla.Konec_hry
+                ? minimax.Napoveda(hraci, sach, pravidla, 3, historie) : null;
+            Zmena_zobrazeni(this, EventArgs.Empty);
+        }
+
+        private void Dokonceni_tahu(object sender, EventArgs e)
+        {
+            pravidla.Napovezeny_tah = null;
+            Zmena_zobrazeni(sender, e);
+        }
+
+        private void Zmena_historie(object sender, EventArgs e)
+        {
+            Zpet.Enabled = historie._tahy_zpet.Count > 0;
+            Vpred.Enabled = historie.Pocet_tahu_vpred > 0;
         }
 
         /// <summary>
@@ -97,6 +123,10 @@ namespace Lov_na_kraliky
                 Stav.Text = "Hra je pozastavena";
             else
                 Stav.Text = "Na tahu: " + pravidla.Hrac_na_tahu;
+            if (pravidla.Napovezeny_tah != null)
+                Stav.Text += ", nápověda: " + pravidla.Napovezeny_tah;
+            Pauza.Checked = pravidla.Pozastaveni;
+            Napoveda.Checked = pravidla.Napoveda;
             Plocha.Invalidate();
         }
 
@@ -123,8 +153,9 @@ namespace Lov_na_kraliky
                 {
                     Sachovnice.Policko policko = sach.Vrat_policko(x, y);
                     Point bod = Bod_policka(x, y);
-                    if (policko.Aktivni)
-                        e.Graphics.DrawEllipse(new Pen(Color.Orange, 3), bod.X - Polomer, bod.Y - Polomer, 2 * Polomer, 2 * Polomer);
+                    Hraci.Tah napoveda = pravidla.Napovezeny_tah;
+                    if (policko.Aktivni || (napoveda != null && (policko == napoveda.Odkud || policko == napoveda.Kam)))
+                        e.Graphics.DrawEllipse(new Pen(policko.Aktivni ? Color.Orange : Color.LimeGreen, 3), bod.X - Polomer, bod.Y - Polomer, 2 * Polomer, 2 * Polomer);
                     if (policko.Figura != null)
                     {
                         Image obrazek = policko.Figura.Typ == "Lovec" ? lovec : kralik;
@@ -222,6 +253,46 @@ namespace Lov_na_kraliky
             hraci.Hrac2.PC_hrac = nastaveni.Pocitac2.Checked;
             hraci.Hrac2.Obtiznost = (int)nastaveni.Inteligence2.Value;
             pravidla.Hraji_2_PC = hraci.Hrac1.PC_hrac && hraci.Hrac2.PC_hrac;
+        }
+
+        void Pozastav()
+        {
+            pravidla.Pozastaveni = true;
+            pravidla.Zmena_pozastaveni();
+        }
+
+        /// <summary>
+        /// Vrátí poslední tah stejně jako načtení hry; hra zůstane pozastavena
+        /// </summary>
+        private void Zpet_Click(object sender, EventArgs e)
+        {
+            Pozastav();
+            historie.Vrat_tah().Proved_tah_zpet(sach, pravidla);
+            pravidla.Stridani_hracu(hraci);
+            pravidla.Konec_hry = false;
+            pravidla.Konec_tahu();
+        }
+
+        /// <summary>
+        /// Zopakuje vrácený tah; v pozastavené hře zůstanou další tahy vpřed zachovány
+        /// </summary>
+        private void Vpred_Click(object sender, EventArgs e)
+        {
+            Pozastav();
+            Tahni(historie.Tah_vpred());
+        }
+
+        private void Pauza_Click(object sender, EventArgs e)
+        {
+            pravidla.Pozastaveni = !pravidla.Pozastaveni;
+            pravidla.Zmena_pozastaveni();
+            pravidla.Start();
+        }
+
+        private void Napoveda_Click(object sender, EventArgs e)
+        {
+            pravidla.Napoveda = !pravidla.Napoveda;
+            Napovez();
         }
 
         private void Konec_Click(object sender, EventArgs e)

@@ -97,6 +97,7 @@ namespace Lov_na_kraliky.Tests
         {
             using (Hra hra = new Hra())
             {
+                Func<int> zpravy = Pomocnik.Pri_dialogu(okno => okno.Close());
                 hra.hraci.Hrac2.PC_hrac = true;
                 hra.hraci.Hrac2.Obtiznost = 3;
                 Pomocnik.Tahni(hra, 1, 1, 2, 1);
@@ -109,6 +110,7 @@ namespace Lov_na_kraliky.Tests
                 hra.pravidla.Start();
                 Assert.Equal(2, hra.historie._tahy_zpet.Count);
                 Pomocnik.Cekej(() => hra.historie._tahy_zpet.Count >= 6 || hra.pravidla.Konec_hry);
+                zpravy();
             }
         }
 
