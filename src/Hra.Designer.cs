@@ -33,6 +33,8 @@ namespace Lov_na_kraliky
             Hra_menu = new System.Windows.Forms.ToolStripMenuItem();
             Nova_hra = new System.Windows.Forms.ToolStripMenuItem();
             Nastaveni = new System.Windows.Forms.ToolStripMenuItem();
+            Ulozit = new System.Windows.Forms.ToolStripMenuItem();
+            Nacist = new System.Windows.Forms.ToolStripMenuItem();
             Konec = new System.Windows.Forms.ToolStripMenuItem();
             Tahy_menu = new System.Windows.Forms.ToolStripMenuItem();
             Zpet = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,7 +60,7 @@ namespace Lov_na_kraliky
             // 
             // Hra_menu
             // 
-            Hra_menu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { Nova_hra, Nastaveni, Konec });
+            Hra_menu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { Nova_hra, Nastaveni, Ulozit, Nacist, Konec });
             Hra_menu.Name = "Hra_menu";
             Hra_menu.Text = "Hra";
             // 
@@ -73,6 +75,18 @@ namespace Lov_na_kraliky
             Nastaveni.Name = "Nastaveni";
             Nastaveni.Text = "Nastavení…";
             Nastaveni.Click += Nastaveni_Click;
+            // 
+            // Ulozit
+            // 
+            Ulozit.Name = "Ulozit";
+            Ulozit.Text = "Uložit…";
+            Ulozit.Click += Ulozit_Click;
+            // 
+            // Nacist
+            // 
+            Nacist.Name = "Nacist";
+            Nacist.Text = "Načíst…";
+            Nacist.Click += Nacist_Click;
             // 
             // Konec
             // 
@@ -169,6 +183,8 @@ namespace Lov_na_kraliky
         private System.Windows.Forms.ToolStripMenuItem Hra_menu;
         internal System.Windows.Forms.ToolStripMenuItem Nova_hra;
         internal System.Windows.Forms.ToolStripMenuItem Nastaveni;
+        private System.Windows.Forms.ToolStripMenuItem Ulozit;
+        private System.Windows.Forms.ToolStripMenuItem Nacist;
         private System.Windows.Forms.ToolStripMenuItem Konec;
         private System.Windows.Forms.ToolStripMenuItem Tahy_menu;
         internal System.Windows.Forms.ToolStripMenuItem Zpet;

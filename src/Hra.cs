@@ -295,6 +295,57 @@ namespace Lov_na_kraliky
             Napovez();
         }
 
+        private void Ulozit_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = Filtr_souboru;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Uloz(dialog.FileName);
+            }
+        }
+
+        private void Nacist_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = Filtr_souboru;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Nacti(dialog.FileName);
+            }
+        }
+
+        const string Filtr_souboru = "Uložená hra (*.xml)|*.xml";
+
+        internal void Uloz(string soubor)
+        {
+            try
+            {
+                Ulozeni_nacteni.Uloz(soubor, pravidla, historie, hraci);
+            }
+            catch (UkladaciException vyjimka)
+            {
+                MessageBox.Show(this, vyjimka.Message, "Uložení hry");
+            }
+        }
+
+        /// <summary>
+        /// Načte hru; když se to nepovede, zůstane hra pozastavená, jak ji načítání nechalo
+        /// </summary>
+        internal void Nacti(string soubor)
+        {
+            try
+            {
+                Ulozeni_nacteni.Nacti(soubor, this, hraci, pravidla, historie, sach);
+            }
+            catch (NacitaciException vyjimka)
+            {
+                MessageBox.Show(this, vyjimka.Message, "Načtení hry");
+            }
+            Zmena_historie(this, EventArgs.Empty);
+            Zmena_zobrazeni(this, EventArgs.Empty);
+        }
+
         private void Konec_Click(object sender, EventArgs e)
         {
             Close();

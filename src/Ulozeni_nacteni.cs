@@ -59,16 +59,16 @@ namespace Lov_na_kraliky
 						#region Načtení hráčů
 						if (ctenar.NodeType == XmlNodeType.Element && ctenar.Name == "Hrac1"){
 							if (Precti_druh(ctenar.GetAttribute("Druh")) == true) {
-								hraci.Hrac1.PC_hrac = true;
 								hraci.Hrac1.Obtiznost = Precti_obtiznost(ctenar.GetAttribute("Obtiznost"));
+								hraci.Hrac1.PC_hrac = true;
 							} else {
 								hraci.Hrac1.PC_hrac = false;
 							}
 						} else if (ctenar.NodeType == XmlNodeType.Element && ctenar.Name == "Hrac2")
 						{
 							if (Precti_druh(ctenar.GetAttribute("Druh")) == true) {
-								hraci.Hrac2.PC_hrac = true;
 								hraci.Hrac2.Obtiznost = Precti_obtiznost(ctenar.GetAttribute("Obtiznost"));
+								hraci.Hrac2.PC_hrac = true;
 							} else {
 								hraci.Hrac2.PC_hrac = false;
 							}
