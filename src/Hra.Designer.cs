@@ -41,6 +41,7 @@ namespace Lov_na_kraliky
             Vpred = new System.Windows.Forms.ToolStripMenuItem();
             Pauza = new System.Windows.Forms.ToolStripMenuItem();
             Napoveda = new System.Windows.Forms.ToolStripMenuItem();
+            Strom_vypoctu = new System.Windows.Forms.ToolStripMenuItem();
             Plocha = new System.Windows.Forms.PictureBox();
             Stavovy_radek = new System.Windows.Forms.StatusStrip();
             Stav = new System.Windows.Forms.ToolStripStatusLabel();
@@ -96,7 +97,7 @@ namespace Lov_na_kraliky
             // 
             // Tahy_menu
             // 
-            Tahy_menu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { Zpet, Vpred, Pauza, Napoveda });
+            Tahy_menu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { Zpet, Vpred, Pauza, Napoveda, Strom_vypoctu });
             Tahy_menu.Name = "Tahy_menu";
             Tahy_menu.Text = "Tahy";
             // 
@@ -125,6 +126,12 @@ namespace Lov_na_kraliky
             Napoveda.Name = "Napoveda";
             Napoveda.Text = "Nápověda";
             Napoveda.Click += Napoveda_Click;
+            // 
+            // Strom_vypoctu
+            // 
+            Strom_vypoctu.Name = "Strom_vypoctu";
+            Strom_vypoctu.Text = "Strom výpočtu";
+            Strom_vypoctu.Click += Strom_vypoctu_Click;
             // 
             // Plocha
             // 
@@ -191,6 +198,7 @@ namespace Lov_na_kraliky
         internal System.Windows.Forms.ToolStripMenuItem Vpred;
         internal System.Windows.Forms.ToolStripMenuItem Pauza;
         internal System.Windows.Forms.ToolStripMenuItem Napoveda;
+        internal System.Windows.Forms.ToolStripMenuItem Strom_vypoctu;
         private System.Windows.Forms.PictureBox Plocha;
         private System.Windows.Forms.StatusStrip Stavovy_radek;
         internal System.Windows.Forms.ToolStripStatusLabel Stav;

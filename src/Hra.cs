@@ -127,6 +127,7 @@ namespace Lov_na_kraliky
                 Stav.Text += ", nápověda: " + pravidla.Napovezeny_tah;
             Pauza.Checked = pravidla.Pozastaveni;
             Napoveda.Checked = pravidla.Napoveda;
+            Strom_vypoctu.Checked = minimax.ShowDebugTree;
             Plocha.Invalidate();
         }
 
@@ -293,6 +294,12 @@ namespace Lov_na_kraliky
         {
             pravidla.Napoveda = !pravidla.Napoveda;
             Napovez();
+        }
+
+        private void Strom_vypoctu_Click(object sender, EventArgs e)
+        {
+            minimax.ShowDebugTree = !minimax.ShowDebugTree;
+            Zmena_zobrazeni(sender, e);
         }
 
         private void Ulozit_Click(object sender, EventArgs e)

@@ -44,6 +44,12 @@ namespace Lov_na_kraliky
 			if(obtiznost > 1) max_eval = -max_eval;
 			#endregion
 			
+			#region Strom výpočtu
+			if (ShowDebugTree)
+				using (MinimaxVisualizeForm strom = new MinimaxVisualizeForm(kopie_Pravidel))
+					strom.ShowDialog();
+			#endregion
+			
 			#region Nalezení nejlepšího tahu
 			int pocet_potomku = kopie_Pravidel.potomci.Count;
 			// When the player on turn has no legal move, null is returned.

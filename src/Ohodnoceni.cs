@@ -18,6 +18,7 @@ namespace Lov_na_kraliky
 		public static int Ohodnocovaci_fce(Sachovnice sach, Pravidla pravidla)
 		{
 			int vysledek = 0;
+			EvaluationCategories.Clear();
 			// For the hunter, hunter terms add and rabbit terms subtract. For the rabbits the same
 			// ideas enter with the opposite sign.
 			if (pravidla.Hrac_na_tahu.Typ == "Lovec")
@@ -25,27 +26,36 @@ namespace Lov_na_kraliky
 				// With fewer than 10 rabbits counted by Pocet_umistenych_kraliku the opening table
 				// is used, otherwise the endgame one.
 				if (Pocet_umistenych_kraliku(sach) < 10)
-					vysledek += -Pozice_kraliku(sach);
-				else vysledek += -Pozice_kraliku_koncovka(sach);
+					vysledek += Zapis(nameof(Pozice_kraliku), -Pozice_kraliku(sach));
+				else vysledek += Zapis(nameof(Pozice_kraliku_koncovka), -Pozice_kraliku_koncovka(sach));
 				
-				vysledek += Kontakt_s_Kralikama(Najdi_lovce(sach),sach);
-				vysledek += Napadeni_kralika(Najdi_lovce(sach),sach);
-				vysledek += Preskoceni_kralika(sach);
-				vysledek += -Vyhra_kraliku(sach, pravidla);
+				vysledek += Zapis(nameof(Kontakt_s_Kralikama), Kontakt_s_Kralikama(Najdi_lovce(sach),sach));
+				vysledek += Zapis(nameof(Napadeni_kralika), Napadeni_kralika(Najdi_lovce(sach),sach));
+				vysledek += Zapis(nameof(Preskoceni_kralika), Preskoceni_kralika(sach));
+				vysledek += Zapis(nameof(Vyhra_kraliku), -Vyhra_kraliku(sach, pravidla));
 			}
 			else
 			{
 				if (Pocet_umistenych_kraliku(sach) < 10)
-					vysledek += Pozice_kraliku(sach);
-				else vysledek += Pozice_kraliku_koncovka(sach);
+					vysledek += Zapis(nameof(Pozice_kraliku), Pozice_kraliku(sach));
+				else vysledek += Zapis(nameof(Pozice_kraliku_koncovka), Pozice_kraliku_koncovka(sach));
 				
-				vysledek += Faktor_bezpeci_kraliku(sach);
-				vysledek += Napadeni_lovcem(sach);
-				vysledek += Ztrata_Kralika(sach);
-				vysledek += Vyhra_kraliku(sach, pravidla);
+				vysledek += Zapis(nameof(Faktor_bezpeci_kraliku), Faktor_bezpeci_kraliku(sach));
+				vysledek += Zapis(nameof(Napadeni_lovcem), Napadeni_lovcem(sach));
+				vysledek += Zapis(nameof(Ztrata_Kralika), Ztrata_Kralika(sach));
+				vysledek += Zapis(nameof(Vyhra_kraliku), Vyhra_kraliku(sach, pravidla));
 			}
 			
 			return vysledek;
+		}
+		
+		/// <summary>
+		/// Zapíše člen ohodnocení do EvaluationCategories pod jménem jeho metody
+		/// </summary>
+		static int Zapis(string kategorie, int hodnota)
+		{
+			EvaluationCategories[kategorie] = hodnota;
+			return hodnota;
 		}
 		#endregion
 		
