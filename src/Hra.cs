@@ -36,7 +36,6 @@ namespace Lov_na_kraliky
             historie.Zmena_tahu_zpet_udalost += Zmena_historie;
             historie.Zmena_tahu_vpred_udalost += Zmena_historie;
             pravidla.Start();
-            Zmena_zobrazeni(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -214,7 +213,6 @@ namespace Lov_na_kraliky
             pravidla.Zmena_pozastaveni();
             pravidla.Hrac_na_tahu = pravidla.Zacinajici_hrac;
             pravidla.Start();
-            Zmena_zobrazeni(sender, e);
         }
 
         private void Nastaveni_Click(object sender, EventArgs e)

@@ -120,10 +120,7 @@ namespace Lov_na_kraliky.Tests
             using (Hra hra = new Hra())
             {
                 Func<int> zpravy = Pomocnik.Pri_dialogu(okno => okno.Close());
-                Pomocnik.Tahni(hra, 1, 1, 2, 1);
-                Pomocnik.Tahni(hra, 2, 2, 1, 1);
-                Pomocnik.Tahni(hra, 2, 4, 3, 4);
-                Pomocnik.Tahni(hra, 1, 1, 3, 1);
+                Pomocnik.Tahy_do_skoku_lovce(hra);
                 Assert.Equal(1, zpravy());
                 Assert.True(hra.pravidla.Konec_hry);
                 Assert.Equal("Konec hry. Vyhrál lovec.", hra.Stav.Text);
@@ -157,10 +154,7 @@ namespace Lov_na_kraliky.Tests
             using (Hra hra = new Hra())
             {
                 Func<int> zpravy = Pomocnik.Pri_dialogu(okno => okno.Close());
-                Pomocnik.Tahni(hra, 1, 1, 2, 1);
-                Pomocnik.Tahni(hra, 2, 2, 1, 1);
-                Pomocnik.Tahni(hra, 2, 4, 3, 4);
-                Pomocnik.Tahni(hra, 1, 1, 3, 1);
+                Pomocnik.Tahy_do_skoku_lovce(hra);
                 zpravy();
                 hra.Nova_hra.PerformClick();
                 Assert.Equal(Pomocnik.Vychozi_pozice, Pomocnik.Pozice(hra.sach));

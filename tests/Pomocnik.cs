@@ -28,6 +28,17 @@ namespace Lov_na_kraliky.Tests
         }
 
         /// <summary>
+        /// Čtyři tahy dvou lidí; poslední je skok lovce přes králíka, který hru ukončí
+        /// </summary>
+        public static void Tahy_do_skoku_lovce(Hra hra)
+        {
+            Tahni(hra, 1, 1, 2, 1);
+            Tahni(hra, 2, 2, 1, 1);
+            Tahni(hra, 2, 4, 3, 4);
+            Tahni(hra, 1, 1, 3, 1);
+        }
+
+        /// <summary>
         /// Až se otevře jiné okno než Hra (dialog, zpráva), provede s ním akci; vrací počet obsloužených oken
         /// </summary>
         public static Func<int> Pri_dialogu(Action<Form> akce)
