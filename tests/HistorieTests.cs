@@ -47,6 +47,7 @@ namespace Lov_na_kraliky.Tests
         {
             using (Hra hra = new Hra())
             {
+                Func<int> zpravy = Pomocnik.Pri_dialogu(okno => okno.Close());
                 hra.hraci.Hrac1.PC_hrac = hra.hraci.Hrac2.PC_hrac = true;
                 hra.hraci.Hrac1.Obtiznost = hra.hraci.Hrac2.Obtiznost = 1;
                 hra.Pauza.PerformClick();
@@ -57,6 +58,7 @@ namespace Lov_na_kraliky.Tests
                 Assert.Empty(hra.historie._tahy_zpet);
                 hra.Pauza.PerformClick();
                 Pomocnik.Cekej(() => hra.historie._tahy_zpet.Count >= 2);
+                zpravy();
             }
         }
 
