@@ -314,8 +314,8 @@ namespace Lov_na_kraliky
         public Hraci.Hrac Vrat_protihrace(Hraci.Hrac hrac)
         {
             if (hrac.Vrat_cislo_protihrace() == 1)
-                return this.Hrac2;
-            return this.Hrac1;
+                return this.Hrac1;
+            return this.Hrac2;
         }
 	}
 }

@@ -133,7 +133,7 @@ namespace Lov_na_kraliky
 				{
 					alfa = hodnota;
 					//beta orez
-					if (hodnota >= beta)
+					if (hodnota > beta)
 					{
 						uzel.Ohodnoceni = alfa;
 						pravidla.Stridani_hracu(hraci);

@@ -99,12 +99,13 @@ namespace Lov_na_kraliky
 							Sachovnice.Policko kam = Precti_pozici(sach,ctenar.GetAttribute("Kam"));
 							
 							/*Kontrola hracu*/
+							Hraci.Hrac hrac = pravidla.Zacinajici_hrac;
 							if ((celkovy_pocet_tahu++ % 2 != 0)){
-								hraci.Vrat_protihrace(pravidla.Zacinajici_hrac);
+								hrac = hraci.Vrat_protihrace(pravidla.Zacinajici_hrac);
 							}
 							
 							/*Jednotlive tahy v XML*/
-							pozdejsi_tahy.Add(new Hraci.Tah(odkud, kam,pravidla.Hrac_na_tahu));
+							pozdejsi_tahy.Add(new Hraci.Tah(odkud, kam,hrac));
 						}
 						else if (ctenar.NodeType == XmlNodeType.Element && ctenar.Name == "Zacina")
 						{

@@ -115,6 +115,19 @@ namespace Lov_na_kraliky.Tests
         }
 
         [Fact]
+        public void Pocitac_vybira_jen_z_tahu_s_nejlepsim_ohodnocenim()
+        {
+            // Na hloubce 2 je tu nejlepší jediný tah lovce; ostatní odpovědi ořízne alfa-beta.
+            for (int i = 0; i < 10; i++)
+            {
+                Hraci hraci = new Hraci();
+                hraci.Hrac2.Obtiznost = 2;
+                Sachovnice sach = Pomocnik.Rozestav(new Sachovnice(5, 5), "KKKK.|KKKKK|K..KK|...L.|.....");
+                Assert.Equal("d2 -> c3", new Minimax().NejlepsiTah(hraci, new Pravidla(hraci.Hrac2), sach).ToString());
+            }
+        }
+
+        [Fact]
         public void Skok_lovce_ukonci_hru_a_dalsi_tahy_uz_nejdou()
         {
             using (Hra hra = new Hra())

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Xml.Schema;
 using Xunit;
@@ -44,6 +45,7 @@ namespace Lov_na_kraliky.Tests
                 Assert.False(hra.pravidla.Pozastaveni);
                 Assert.Equal("Na tahu: Kralik, člověk, obtížnost 0", hra.Stav.Text);
                 Assert.True(hra.Zpet.Enabled && hra.Vpred.Enabled);
+                Assert.Equal(new[] { hra.hraci.Hrac2, hra.hraci.Hrac1 }, hra.historie._tahy_zpet.Select(tah => tah.Hrac));
                 hra.Vpred.PerformClick();
                 Assert.Equal(pozdejsi, Pomocnik.Pozice(hra.sach));
             }
