@@ -198,9 +198,9 @@ namespace Lov_na_kraliky
             this.sachovnice = new Policko[x, y];
             this._pocet_policek_x = x;
             this._pocet_policek_y = y;
-            for (int j = 0; j < this.Pocet_policek_x; j++)
+            for (int j = 0; j < this.Pocet_policek_y; j++)
             {
-                for (int i = 0; i < this.Pocet_policek_y; i++)
+                for (int i = 0; i < this.Pocet_policek_x; i++)
                 {
                     Policko policko = new Policko(i, j);
                     this.sachovnice[i, j] = policko;

@@ -43,7 +43,7 @@ namespace Lov_na_kraliky
 					ctenar_nastaveni.Schemas.Add(null, ctenar_sablon.Ctenar);
 
 					//Otevřeme číst soubor XML
-					XmlReader ctenar = XmlReader.Create(soubor, ctenar_nastaveni);
+					using XmlReader ctenar = XmlReader.Create(soubor, ctenar_nastaveni);
 					/*Počítadlo všech tahů*/
 					int celkovy_pocet_tahu = 0;
 					/*Každý cyklus přečte jeden XML element, porovná jeho s reálnými daty*/
@@ -274,7 +274,7 @@ namespace Lov_na_kraliky
 				XmlWriterSettings nastaveni = new XmlWriterSettings();
 				nastaveni.Indent = true;
 				
-				XmlWriter psac = XmlWriter.Create(soubor,nastaveni);
+				using XmlWriter psac = XmlWriter.Create(soubor,nastaveni);
 				psac.WriteStartElement("Partie");
 				/* Kdo zacina */
 				psac.WriteStartElement("Zacina");
