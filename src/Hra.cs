@@ -147,13 +147,13 @@ namespace Lov_na_kraliky
         private void Plocha_Paint(object sender, PaintEventArgs e)
         {
             MinimaxVisualizeForm.DrawChessboard(e.Graphics, Obdelnik_sachovnice());
+            Hraci.Tah napoveda = pravidla.Napovezeny_tah;
             for (int x = 0; x < sach.Pocet_policek_x; x++)
             {
                 for (int y = 0; y < sach.Pocet_policek_y; y++)
                 {
                     Sachovnice.Policko policko = sach.Vrat_policko(x, y);
                     Point bod = Bod_policka(x, y);
-                    Hraci.Tah napoveda = pravidla.Napovezeny_tah;
                     if (policko.Aktivni || (napoveda != null && (policko == napoveda.Odkud || policko == napoveda.Kam)))
                         e.Graphics.DrawEllipse(new Pen(policko.Aktivni ? Color.Orange : Color.LimeGreen, 3), bod.X - Polomer, bod.Y - Polomer, 2 * Polomer, 2 * Polomer);
                     if (policko.Figura != null)
