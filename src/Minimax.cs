@@ -23,14 +23,14 @@ namespace Lov_na_kraliky
 		public Hraci.Tah NejlepsiTah(Hraci hraci, Pravidla pravidla_partie, Sachovnice sach )
 		{
 			//Postup hráče, který je na tahu
-			Pravidla Pravidla = new Pravidla(pravidla_partie.Hrac_na_tahu);
+			Pravidla kopie_pravidel = new Pravidla(pravidla_partie.Hrac_na_tahu);
 			
 			//Kořen stromu možných tahů
-			Minimax.Uzel kopie_Pravidel = new Minimax.Uzel(sach,hraci,Pravidla);
+			Minimax.Uzel koren = new Minimax.Uzel(sach,hraci,kopie_pravidel);
 			
 			#region Obtížnost (hloubka tahu)
 			//Obtížnost počítačového hráče
-			int obtiznost = Pravidla.Hrac_na_tahu.Obtiznost;
+			int obtiznost = kopie_pravidel.Hrac_na_tahu.Obtiznost;
 			#endregion
 			
 			#region Výpočet optimálního tahu
@@ -39,28 +39,27 @@ namespace Lov_na_kraliky
 			// selection below relies on that. Above depth 1, children store values from the
 			// opponent's side, so the result is negated to match them. At depth 1 they hold raw
 			// evaluations.
-			int max_eval = MinMax(kopie_Pravidel, obtiznost, obtiznost, -Int32.MaxValue, Int32.MaxValue, Pravidla, hraci);
+			int max_eval = MinMax(koren, obtiznost, obtiznost, -Int32.MaxValue, Int32.MaxValue, kopie_pravidel, hraci);
 			//Minimalizace hodnoty na uzlech pro nejlepší hru za protivníka
 			if(obtiznost > 1) max_eval = -max_eval;
 			#endregion
 			
 			#region Strom výpočtu
 			if (ShowDebugTree)
-				using (MinimaxVisualizeForm strom = new MinimaxVisualizeForm(kopie_Pravidel))
+				using (MinimaxVisualizeForm strom = new MinimaxVisualizeForm(koren))
 					strom.ShowDialog();
 			#endregion
 			
 			#region Nalezení nejlepšího tahu
-			int pocet_potomku = kopie_Pravidel.potomci.Count;
 			// When the player on turn has no legal move, null is returned.
-			if (pocet_potomku == 0) return null;
+			if (koren.potomci.Count == 0) return null;
 			List<Hraci.Tah> moznyTah = new List<Hraci.Tah>();
-			  for (int j = 0; j < kopie_Pravidel.potomci.Count; j++)
+			  for (int j = 0; j < koren.potomci.Count; j++)
 			  {
 			  	// Children hold moves bound to search copies, so each matching move is rebuilt
 			  	// against the real board.
-			  	if (kopie_Pravidel.potomci[j].Ohodnoceni == max_eval)
-			  	{ moznyTah.Add(new Hraci.Tah(kopie_Pravidel.potomci[j].Tah, sach)); }
+			  	if (koren.potomci[j].Ohodnoceni == max_eval)
+			  	{ moznyTah.Add(new Hraci.Tah(koren.potomci[j].Tah, sach)); }
 			  }
 			  if (moznyTah.Count == 0)
 			  {
@@ -81,11 +80,11 @@ namespace Lov_na_kraliky
 		/// </summary>
 		public Hraci.Tah Napoveda(Hraci hraci, Sachovnice sach, Pravidla pravidla, int uroven, Pravidla.Historie historie)
 		{
-			Hraci.Hrac Pomocna_promena = pravidla.Hrac_na_tahu;
-			int Vychozi_obtiznost = Pomocna_promena.Obtiznost;
-			Pomocna_promena.Obtiznost = uroven;
+			Hraci.Hrac hrac = pravidla.Hrac_na_tahu;
+			int Vychozi_obtiznost = hrac.Obtiznost;
+			hrac.Obtiznost = uroven;
 			Hraci.Tah vysledek = NejlepsiTah(hraci, pravidla, sach);
-			Pomocna_promena.Obtiznost = Vychozi_obtiznost;
+			hrac.Obtiznost = Vychozi_obtiznost;
 			return vysledek;
 			
 		}
@@ -111,20 +110,20 @@ namespace Lov_na_kraliky
 
 			int hodnota;
 			bool vyhra_l, vyhra_k;
-			foreach (Minimax.Uzel potomci in uzel.potomci)
+			foreach (Minimax.Uzel potomek in uzel.potomci)
 			{
-				vyhra_k = pravidla.Kontrola_vyhry_kraliku(potomci.Sach);
-				vyhra_l = pravidla.Kontrola_vyhry_lovce(potomci.Sach);
+				vyhra_k = pravidla.Kontrola_vyhry_kraliku(potomek.Sach);
+				vyhra_l = pravidla.Kontrola_vyhry_lovce(potomek.Sach);
 				// Children are generated lazily, only while depth remains and neither side has
 				// won. A node left without children above the leaf level returns -Int32.MaxValue,
 				// which the caller negates to Int32.MaxValue.
 				if (hloubka > 1 && !vyhra_k && !vyhra_l)
 				{
-					potomci.PridejPotomky(potomci.Sach, hraci,pravidla);
+					potomek.PridejPotomky(potomek.Sach, hraci,pravidla);
 				}
 				// Results of depth-1 calls are raw leaf evaluations and are not negated; deeper
 				// results are.
-				hodnota = MinMax(potomci, max_hloubka, hloubka - 1, -beta, -alfa, pravidla, hraci);
+				hodnota = MinMax(potomek, max_hloubka, hloubka - 1, -beta, -alfa, pravidla, hraci);
 
 				//pro strom s vetsi hloubkou
 				if (hloubka > 1) hodnota = -hodnota;
@@ -246,10 +245,10 @@ namespace Lov_na_kraliky
 							foreach (Hraci.Tah tah in tahy)
 							{
 								Sachovnice sachovnice = new Sachovnice(Pomoc_sach);
-								Hraci.Tah tahy_do_svete = new Hraci.Tah(tah, sachovnice);
-								if (pravidla.Zkontrolat_tah(tahy_do_svete, sachovnice, hraci, pravidla))
+								Hraci.Tah tah_na_kopii = new Hraci.Tah(tah, sachovnice);
+								if (pravidla.Zkontrolat_tah(tah_na_kopii, sachovnice, hraci, pravidla))
 								{
-									tahy_do_svete.Proved_tah(pravidla, sachovnice);
+									tah_na_kopii.Proved_tah(pravidla, sachovnice);
 									
 									Uzel novyPotomek = new Uzel(pravidla);
 									// The generated move is stored unbound; NejlepsiTah rebinds it
