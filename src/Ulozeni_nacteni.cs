@@ -154,13 +154,13 @@ namespace Lov_na_kraliky
 			for (int i = 0; i < budouci_tahy; i++)
 			{
 				/*Tah ktery je v historii bezprostrvedne predchazi pro >0*/
-				Hraci.Tah vracene_tahy = historie.Vrat_tah();
+				Hraci.Tah vraceny_tah = historie.Vrat_tah();
 				// Asking to undo more moves than the history holds fails the load. Each undo also
 				// switches the player back.
-				if (vracene_tahy != null)
+				if (vraceny_tah != null)
 				{
 					/*Jestliže v historii existují známé tahy, vrátí je*/
-					vracene_tahy.Proved_tah_zpet(sach, pravidla);
+					vraceny_tah.Proved_tah_zpet(sach, pravidla);
 					/*Zpět zneume v hře zůstat*/
 					pravidla.Stridani_hracu(hraci);
 					// Lets a game that ended on an undone move continue.
@@ -233,9 +233,9 @@ namespace Lov_na_kraliky
 				throw new
 					NacitaciException(String.Format("{0} není platná pozice na šachovnici.", hodnota));
 			}
-			int osaX = Sachovnice.Vrat_souradnici(hodnota.Substring(0,1));
-			int osaY = 5 - Int32.Parse(hodnota.Substring(1 ,1));
-			return sach.Vrat_policko(osaY,osaX);
+			int osaY = Sachovnice.Vrat_souradnici(hodnota.Substring(0,1));
+			int osaX = 5 - Int32.Parse(hodnota.Substring(1 ,1));
+			return sach.Vrat_policko(osaX,osaY);
 		}
 		static Boolean Precti_typ(string hodnota)
 		{
