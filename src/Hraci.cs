@@ -96,20 +96,20 @@ namespace Lov_na_kraliky
                     // square lies one step from the source toward the target. Example:
                     // (2,2)->(0,2) gives an offset of (2,0), reduced to (1,0), so (1,2) is
                     // cleared.
-                    int cislo_x = this.Odkud.X - this.Kam.X;
-                    int cislo_y = this.Odkud.Y - this.Kam.Y;
-                    if (Math.Abs(cislo_x) > 1 || Math.Abs(cislo_y) > 1)
+                    int posun_x = this.Odkud.X - this.Kam.X;
+                    int posun_y = this.Odkud.Y - this.Kam.Y;
+                    if (Math.Abs(posun_x) > 1 || Math.Abs(posun_y) > 1)
                     {
-                        if (Math.Abs(cislo_x) > 1)
+                        if (Math.Abs(posun_x) > 1)
                         {
-                            cislo_x = Math.Sign(cislo_x);
+                            posun_x = Math.Sign(posun_x);
                         }
-                        if (Math.Abs(cislo_y) > 1)
+                        if (Math.Abs(posun_y) > 1)
                         {
-                            cislo_y = Math.Sign(cislo_y);
+                            posun_y = Math.Sign(posun_y);
                         }
 
-                        Sachovnice.Policko policko = sach.Vrat_policko(Odkud.X - cislo_x, Odkud.Y - cislo_y);
+                        Sachovnice.Policko policko = sach.Vrat_policko(Odkud.X - posun_x, Odkud.Y - posun_y);
                         policko.Figura = null;
                         // A single capture ends the game.
                         pravidla.Konec_hry = true;
@@ -137,20 +137,20 @@ namespace Lov_na_kraliky
                 this.Kam.Figura = null;
                 if (this.Odkud.Figura.Typ == "Lovec")
                 {
-                    int cislo_x = this.Odkud.X - this.Kam.X;
-                    int cislo_y = this.Odkud.Y - this.Kam.Y;
-                    if (Math.Abs(cislo_x) > 1 || Math.Abs(cislo_y) > 1)
+                    int posun_x = this.Odkud.X - this.Kam.X;
+                    int posun_y = this.Odkud.Y - this.Kam.Y;
+                    if (Math.Abs(posun_x) > 1 || Math.Abs(posun_y) > 1)
                     {
-                        if (Math.Abs(cislo_x) > 1)
+                        if (Math.Abs(posun_x) > 1)
                         {
-                            cislo_x = Math.Sign(cislo_x);
+                            posun_x = Math.Sign(posun_x);
                         }
-                        if (Math.Abs(cislo_y) > 1)
+                        if (Math.Abs(posun_y) > 1)
                         {
-                            cislo_y = Math.Sign(cislo_y);
+                            posun_y = Math.Sign(posun_y);
                         }
 
-                        Sachovnice.Policko policko = sach.Vrat_policko(Odkud.X - cislo_x, Odkud.Y - cislo_y);
+                        Sachovnice.Policko policko = sach.Vrat_policko(Odkud.X - posun_x, Odkud.Y - posun_y);
                         policko.Figura = new Sachovnice.Policko.Figurka(1);
                     }
 
