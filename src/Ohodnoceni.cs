@@ -285,14 +285,14 @@ namespace Lov_na_kraliky
 					Sachovnice.Policko pol1 = sach.Vrat_policko(X_Osa,Y_Osa);
 					if (pol1.Figura != null && pol1.Figura.Typ != "Lovec"){
 						//Procházení okolí vybraného políčka
-						for (int nasobitelX = X_Osa-1; nasobitelX <= X_Osa+1; nasobitelX++){
-							for (int nasobitelY = Y_Osa-1; nasobitelY <= Y_Osa+1; nasobitelY++){
-								if (!(X_Osa == nasobitelX && Y_Osa == nasobitelY))
+						for (int sousedX = X_Osa-1; sousedX <= X_Osa+1; sousedX++){
+							for (int sousedY = Y_Osa-1; sousedY <= Y_Osa+1; sousedY++){
+								if (!(X_Osa == sousedX && Y_Osa == sousedY))
 								{
 									int barva = (X_Osa+Y_Osa)%2;
-									if (nasobitelX >= 0 && nasobitelX < 5 && nasobitelY >= 0 && nasobitelY < 5)
+									if (sousedX >= 0 && sousedX < 5 && sousedY >= 0 && sousedY < 5)
 									{
-										Sachovnice.Policko polt = sach.Vrat_policko(nasobitelX,nasobitelY);
+										Sachovnice.Policko polt = sach.Vrat_policko(sousedX,sousedY);
 										if (polt.Figura == null || polt.Figura.Typ == "Lovec")
 										{
 											int cilY = pol1.Y + (pol1.Y - polt.Y);
