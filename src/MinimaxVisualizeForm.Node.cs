@@ -55,7 +55,7 @@ namespace Lov_na_kraliky
                 get { return _Level; }
             }
 
-            public int Evalutation
+            public int Evaluation
             {
                 get { return _Evaluation; }
             }

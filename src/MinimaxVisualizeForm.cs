@@ -121,7 +121,7 @@ namespace Lov_na_kraliky
             if (subtree.Level > 0)
                 g.DrawString(subtree.Level.ToString(), Font, Brushes.Black, chessBoardRect.Left, chessBoardRect.Top - 20);
 
-            g.DrawString(subtree.Evalutation.ToString(), Font, Brushes.Black, chessBoardRect.Right - 15, chessBoardRect.Top - 20);
+            g.DrawString(subtree.Evaluation.ToString(), Font, Brushes.Black, chessBoardRect.Right - 15, chessBoardRect.Top - 20);
 
             g.DrawString(subtree.TreeNode.Ohodnoceni.ToString(), Font, Brushes.Orange, chessBoardRect.Left + 25, chessBoardRect.Top - 20);
         }

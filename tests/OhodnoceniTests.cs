@@ -33,7 +33,7 @@ namespace Lov_na_kraliky.Tests
                     potomku = strom.Tree.Children.Count;
                     rozbaleny_koren = !strom.Tree.Collapsed && strom.Tree.Children.All(uzel => uzel.Collapsed);
                     foreach (MinimaxVisualizeForm.Node uzel in strom.Tree.Children)
-                        soucty &= uzel.EvaluationCategories.Count == 5 && uzel.EvaluationCategories.Values.Sum() == uzel.Evalutation;
+                        soucty &= uzel.EvaluationCategories.Count == 5 && uzel.EvaluationCategories.Values.Sum() == uzel.Evaluation;
                     okno.Close();
                 });
                 hra.Strom_vypoctu.PerformClick();
