@@ -67,8 +67,7 @@ namespace Lov_na_kraliky
                     if (x >= 0 && y >= 0 && x < sachovnice.Pocet_policek_x && y < sachovnice.Pocet_policek_y)
                         if (x != _pol.X || y != _pol.Y) 
                         {
-                            Hraci.Tah pridej = new Hraci.Tah(_pol, sachovnice.Vrat_policko(x, y), hrac);
-                            tahy.Add(pridej);
+                            tahy.Add(new Hraci.Tah(_pol, sachovnice.Vrat_policko(x, y), hrac));
                         }
                 }
             }
@@ -87,8 +86,7 @@ namespace Lov_na_kraliky
                     if (x >= 0 && y >= 0 && x < sachovnice.Pocet_policek_x && y < sachovnice.Pocet_policek_y)
                         if (x != _pol.X || y != _pol.Y)
                         {
-                            Hraci.Tah pridej = new Hraci.Tah(_pol, sachovnice.Vrat_policko(x, y), hrac);
-                            tahy.Add(pridej);
+                            tahy.Add(new Hraci.Tah(_pol, sachovnice.Vrat_policko(x, y), hrac));
                         }
                 }
             }

@@ -202,8 +202,7 @@ namespace Lov_na_kraliky
             {
                 for (int i = 0; i < this.Pocet_policek_x; i++)
                 {
-                    Policko policko = new Policko(i, j);
-                    this.sachovnice[i, j] = policko;
+                    this.sachovnice[i, j] = new Policko(i, j);
                 }
             }
             // Start places pieces at fixed coordinates up to index 4 on both axes, so it needs a
@@ -253,8 +252,7 @@ namespace Lov_na_kraliky
             {
                 for (int j = 0; j < 5; j++)
                 {
-                    Policko.Figurka figurka = new Policko.Figurka(1);
-                    Pridej_figurku(i, j, figurka);
+                    Pridej_figurku(i, j, new Policko.Figurka(1));
                 }
             }
             Policko.Figurka fig1 = new Policko.Figurka(0);
